@@ -119,6 +119,14 @@ public class Tests {
 	}
 
 	[Fact]
+	public void ChosenVehicleIsSavedAndDrivenInGameplay () {
+		Add<_VehicleSelection> ().OnVehicle (4);
+		Assert.Equal ("LevelSelection", Application.loadedLevelName);
+		_GameManager manager = Gameplay ();
+		Assert.True (manager.v5.activeSelf);
+	}
+
+	[Fact]
 	public void CountdownStartsFromTheLevelsSecondsAndShowsThem () {
 		PlayerPrefs.SetInt ("level", 5);
 		_GameConstants constants = Started<_GameConstants> ();
