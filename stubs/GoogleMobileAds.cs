@@ -1,5 +1,4 @@
-// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api), an ad service that is not rebuilt.
-// It reaches no network: LoadAd marks the ad loaded, and Show prints a line naming the ad unit.
+// Stand-in for the Google Mobile Ads plug-in, not rebuilt: LoadAd marks an ad loaded, Show prints its unit.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -11,7 +10,6 @@ namespace GoogleMobileAds.Api {
 	public enum AdSize { SmartBanner }
 	public enum AdPosition { Top }
 
-	// What banners and interstitials share.
 	public class Ad {
 		string adUnitId;
 		bool loaded;

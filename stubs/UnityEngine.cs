@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine, UnityEngine.UI), which is not rebuilt: only the members the
-// scripts call. The start and the tests do the engine's part, running scripts through SendMessage.
+// Stand-in for the Unity engine (UnityEngine, UnityEngine.UI), not rebuilt: only the members the scripts call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,14 +17,10 @@ namespace UnityEngine {
 		List<Component> components = new List<Component> ();
 		public Transform transform;
 		public bool activeSelf { get; private set; } = true;
-		public GameObject () {
-			transform = new Transform ();
-			transform.gameObject = this;
-		}
+		public GameObject () { transform = new Transform { gameObject = this }; }
 		public void SetActive (bool value) { activeSelf = value; }
 		public T AddComponent<T> () where T : Component, new() {
-			T component = new T ();
-			component.gameObject = this;
+			T component = new T { gameObject = this };
 			components.Add (component);
 			return component;
 		}
@@ -46,16 +41,14 @@ namespace UnityEngine {
 		public Quaternion rotation;
 		public Transform GetChild (int index) { return children[index]; }
 		public void SetParent (Transform parent) { parent.children.Add (this); }
-		public void Rotate (Vector3 eulers) {
-			Vector3 angles = rotation.eulerAngles;
-			rotation.eulerAngles = new Vector3 (angles.x + eulers.x, angles.y + eulers.y, angles.z + eulers.z);
-		}
+		public void Rotate (Vector3 eulers) { rotation.eulerAngles = rotation.eulerAngles + eulers; }
 	}
 
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator * (Vector3 v, float f) { return new Vector3 (v.x * f, v.y * f, v.z * f); }
+		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 	}
 	// Keeps the Euler angles in degrees.
 	public struct Quaternion {
@@ -73,7 +66,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float timeScale = 1;
-		// A frame's seconds before timeScale; set by whoever runs the frames.
+		// A frame's seconds before timeScale, set by what runs the frames.
 		public static float unscaledDeltaTime = 0.02f;
 		public static float deltaTime { get { return unscaledDeltaTime * timeScale; } }
 	}

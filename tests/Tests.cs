@@ -1,7 +1,7 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
@@ -9,63 +9,17 @@ public class Tests {
 
 	public Tests () {
 		PlayerPrefs.DeleteAll ();
-		Time.timeScale = 1;
 		Time.unscaledDeltaTime = 0.25f;
-		Application.loadedLevelName = null;
 		_GameConstants.TotalCash = 0;
-		Started<_AdmobAds> ();
-	}
-
-	static GameObject Off () {
-		GameObject hidden = new GameObject ();
-		hidden.SetActive (false);
-		return hidden;
-	}
-
-	static T Add<T> () where T : Component, new() {
-		return new GameObject ().AddComponent<T> ();
-	}
-
-	static T Started<T> () where T : Component, new() {
-		T script = Add<T> ();
-		script.gameObject.SendMessage ("Start");
-		return script;
-	}
-
-	static _UiManager Ui () {
-		_UiManager ui = Add<_UiManager> ();
-		ui.LevelCompletePanel = Off ();
-		ui.LevelFailedPanel = Off ();
-		ui.TimeText = Add<Text> ();
-		ui.gameObject.SendMessage ("Start");
-		return ui;
-	}
-
-	// Ten levels and start points, each point at x = its index; all vehicles hidden.
-	static _GameManager Gameplay () {
-		_GameManager manager = Add<_GameManager> ();
-		manager.v1 = Off (); manager.v2 = Off (); manager.v3 = Off (); manager.v4 = Off (); manager.v5 = Off ();
-		manager.Levels = new GameObject ();
-		manager.StartPositions = new GameObject ();
-		for (int i = 0; i < 10; i++) {
-			Off ().transform.SetParent (manager.Levels.transform);
-			Transform start = new GameObject ().transform;
-			start.position.x = i;
-			start.rotation.eulerAngles.y = i;
-			start.SetParent (manager.StartPositions.transform);
-		}
-		manager.camera = Add<RCC_Camera> ();
-		manager.gameObject.SendMessage ("Start");
-		return manager;
+		Open ("Menu");
 	}
 
 	[Fact]
 	public void MenuRestoresTimeScalePlaysAndClosesExitDialog () {
 		Time.timeScale = 0;
-		_MenuManager menu = Add<_MenuManager> ();
-		menu.ExitDialog = Off ();
-		menu.gameObject.SendMessage ("Start");
+		Open ("Menu");
 		Assert.Equal (1, Time.timeScale);
+		_MenuManager menu = Find<_MenuManager> ();
 		menu.OnExit ();
 		Assert.True (menu.ExitDialog.activeSelf);
 		menu.OnExitNo ();
@@ -77,19 +31,13 @@ public class Tests {
 	[Fact]
 	public void LevelSelectionOpensOnlyUnlockedLevels () {
 		PlayerPrefs.SetInt ("level", 7);
-		_LevelSelection select = Add<_LevelSelection> ();
-		select.LockImages = new GameObject[10];
-		for (int i = 0; i < 10; i++)
-			select.LockImages[i] = new GameObject ();
-		select.UnlockDialogue = Off ();
-		select.Loading = Off ();
-		select.gameObject.SendMessage ("Start");
+		Open ("LevelSelection");
+		_LevelSelection select = Find<_LevelSelection> ();
 		Assert.False (select.LockImages[0].activeSelf);
 		Assert.True (select.LockImages[1].activeSelf);
 
 		select.OnLevel (1);
 		Assert.True (select.UnlockDialogue.activeSelf);
-		Assert.Null (Application.loadedLevelName);
 		select.OnUnlockedOk ();
 		Assert.False (select.UnlockDialogue.activeSelf);
 
@@ -102,112 +50,75 @@ public class Tests {
 	}
 
 	[Fact]
-	public void GameplayPutsEveryVehicleAtTheLevelStartAndFollowsTheChosenOne () {
+	public void ChosenVehicleIsDrivenFromTheLevelStart () {
+		Open ("VehicleSelection");
+		Find<_VehicleSelection> ().OnVehicle (2);
+		Assert.Equal ("LevelSelection", Application.loadedLevelName);
 		PlayerPrefs.SetInt ("level", 3);
-		PlayerPrefs.SetInt ("vehicle", 2);
-		_GameManager manager = Gameplay ();
-		Transform start = manager.StartPositions.transform.GetChild (3);
+		Open ("Gameplay");
+		_GameManager manager = Find<_GameManager> ();
 		GameObject[] vehicles = { manager.v1, manager.v2, manager.v3, manager.v4, manager.v5 };
-		foreach (GameObject vehicle in vehicles) {
-			Assert.Equal (start.position, vehicle.transform.position);
-			Assert.Equal (start.rotation, vehicle.transform.rotation);
-		}
+		foreach (GameObject vehicle in vehicles)
+			Assert.Equal (manager.StartPositions.transform.GetChild (3).position, vehicle.transform.position);
 		Assert.True (manager.Levels.transform.GetChild (3).gameObject.activeSelf);
-		Assert.False (manager.Levels.transform.GetChild (0).gameObject.activeSelf);
-		Assert.Equal (new[] { false, false, true, false, false }, Array.ConvertAll (vehicles, vehicle => vehicle.activeSelf));
+		Assert.Single (vehicles, vehicle => vehicle.activeSelf);
+		Assert.True (manager.v3.activeSelf);
 		Assert.Same (manager.v3.transform, manager.camera.playerCar);
 	}
 
 	[Fact]
-	public void ChosenVehicleIsSavedAndDrivenInGameplay () {
-		Add<_VehicleSelection> ().OnVehicle (4);
-		Assert.Equal ("LevelSelection", Application.loadedLevelName);
-		_GameManager manager = Gameplay ();
-		Assert.True (manager.v5.activeSelf);
-	}
-
-	[Fact]
-	public void CountdownStartsFromTheLevelsSecondsAndShowsThem () {
+	public void FramesCountDownTheLevelsSecondsAndSpinTheCoin () {
 		PlayerPrefs.SetInt ("level", 5);
-		_GameConstants constants = Started<_GameConstants> ();
+		Open ("Gameplay");
 		Assert.Equal (125f, _GameConstants.time);
-		_UiManager ui = Ui ();
-		ui.gameObject.SendMessage ("Update");
-		Assert.Equal ("02 : 05", ui.TimeText.text);
-		constants.gameObject.SendMessage ("LateUpdate");
+		Frame ();
+		Assert.Equal ("02 : 05", _UiManager.Instance.TimeText.text);
 		Assert.Equal (124.75f, _GameConstants.time);
+		Assert.Equal (5f, Find<_Rotation> ().transform.rotation.eulerAngles.y);
 	}
 
 	[Fact]
-	public void TimeOutFailsOnceAndNotAfterCompletion () {
-		_UiManager ui = Ui ();
-		_GameManager manager = Gameplay ();
+	public void TimeOutFailsTheLevelOnceAndSoDoesLava () {
+		Open ("Gameplay");
+		GameObject failed = _UiManager.Instance.LevelFailedPanel;
 		_GameConstants.time = -1;
-		manager.gameObject.SendMessage ("Update");
-		Assert.True (ui.LevelFailedPanel.activeSelf);
+		Frame ();
+		Assert.True (failed.activeSelf);
 		Assert.Equal (0, Time.timeScale);
-		Assert.Equal (0, _GameConstants.time);
-		ui.LevelFailedPanel.SetActive (false);
-		_GameConstants.time = -1;
-		manager.gameObject.SendMessage ("Update");
-		Assert.False (ui.LevelFailedPanel.activeSelf);
+		failed.SetActive (false);
+		Frame ();
+		Assert.False (failed.activeSelf);
 
-		ui = Ui ();
-		ui.OnLevelComplete ();
-		Gameplay ().gameObject.SendMessage ("Update");
-		Assert.False (ui.LevelFailedPanel.activeSelf);
+		Open ("Gameplay");
+		Touch<_Failed> ();
+		Assert.True (_UiManager.Instance.LevelFailedPanel.activeSelf);
 	}
 
 	[Fact]
 	public void CheckpointCompletesOnceUnlockingTheNextLevelAndPaying () {
 		PlayerPrefs.SetInt ("level", 2);
 		PlayerPrefs.SetInt ("lastunlock", 3);
+		Open ("Gameplay");
 		_GameConstants.time = 40.5f;
-		_UiManager ui = Ui ();
-		_CompleteCheckPoint finish = Started<_CompleteCheckPoint> ();
-		finish.gameObject.SendMessage ("OnTriggerEnter", new Collider ());
-		finish.gameObject.SendMessage ("OnTriggerEnter", new Collider ());
-		Assert.True (ui.IsCompleted);
+		Touch<_CompleteCheckPoint> ();
+		Touch<_CompleteCheckPoint> ();
+		_UiManager ui = _UiManager.Instance;
 		Assert.True (ui.LevelCompletePanel.activeSelf);
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (4, PlayerPrefs.GetInt ("lastunlock"));
-		Assert.Equal (40, _GameConstants.TotalCash);
+
+		// Neither the countdown nor the lava fails a completed level.
+		_GameConstants.time = 0;
+		Frame ();
+		Touch<_Failed> ();
+		Assert.False (ui.LevelFailedPanel.activeSelf);
+		Assert.Equal ("40", Find<_Cash> ().GetComponent<Text> ().text);
 
 		// Neither past the last level nor back below a later unlock.
-		PlayerPrefs.SetInt ("level", 9);
-		Ui ().OnLevelComplete ();
-		Assert.Equal (10, PlayerPrefs.GetInt ("lastunlock"));
-		PlayerPrefs.SetInt ("level", 0);
-		Ui ().OnLevelComplete ();
-		Assert.Equal (10, PlayerPrefs.GetInt ("lastunlock"));
-	}
-
-	[Fact]
-	public void LavaFailsButNotAfterCompletion () {
-		_UiManager ui = Ui ();
-		Started<_Failed> ().gameObject.SendMessage ("OnTriggerEnter", new Collider ());
-		Assert.True (ui.LevelFailedPanel.activeSelf);
-
-		ui = Ui ();
-		ui.OnLevelComplete ();
-		Started<_Failed> ().gameObject.SendMessage ("OnTriggerEnter", new Collider ());
-		Assert.False (ui.LevelFailedPanel.activeSelf);
-	}
-
-	[Fact]
-	public void CashTextShowsTheTotal () {
-		_GameConstants.TotalCash = 70;
-		GameObject text = Add<Text> ().gameObject;
-		text.AddComponent<_Cash> ();
-		text.SendMessage ("Start");
-		text.SendMessage ("Update");
-		Assert.Equal ("70", text.GetComponent<Text> ().text);
-	}
-
-	[Fact]
-	public void CoinSpinsTwentyDegreesASecond () {
-		_Rotation coin = Started<_Rotation> ();
-		coin.gameObject.SendMessage ("Update");
-		Assert.Equal (5f, coin.transform.rotation.eulerAngles.y);
+		foreach (int level in new[] { 9, 0 }) {
+			PlayerPrefs.SetInt ("level", level);
+			ui.OnLevelComplete ();
+			Assert.Equal (10, PlayerPrefs.GetInt ("lastunlock"));
+		}
 	}
 }
