@@ -81,7 +81,6 @@ public static class Scenes {
 		Console.WriteLine ("  " + what + ", cash " + Find<_Cash> ().GetComponent<Text> ().text + ", lastunlock " + PlayerPrefs.GetInt ("lastunlock"));
 	}
 
-	// A frame of Gameplay, then what it shows.
 	static void Play (string after) {
 		Frame ();
 		_GameManager manager = Find<_GameManager> ();

@@ -8,6 +8,7 @@ public class _AdmobAds : MonoBehaviour {
 	public static _AdmobAds Instance;
 	public string adUnitIdBanner = "unused";
 	public string adUnitIdInterstitial = "unused";
+	private BannerView bannerView;
 	private InterstitialAd interstitial;
 
 	void Start () {
@@ -20,7 +21,8 @@ public class _AdmobAds : MonoBehaviour {
 	
 	}
 	public void RequestBanner () {
-		BannerView bannerView = new BannerView(adUnitIdBanner, AdSize.SmartBanner, AdPosition.Top);
+		bannerView?.Destroy ();
+		bannerView = new BannerView(adUnitIdBanner, AdSize.SmartBanner, AdPosition.Top);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the banner with the request.
@@ -29,6 +31,7 @@ public class _AdmobAds : MonoBehaviour {
 	}
 	
 	public void LoadInterstitial() {
+		interstitial?.Destroy ();
 		interstitial = new InterstitialAd(adUnitIdInterstitial);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();

@@ -15,6 +15,7 @@ namespace GoogleMobileAds.Api {
 		bool loaded;
 		public Ad (string adUnitId) { this.adUnitId = adUnitId; }
 		public void LoadAd (AdRequest request) { loaded = true; }
+		public void Destroy () { loaded = false; }
 		public bool IsLoaded () { return loaded; }
 		public void Show () { Console.WriteLine ("Ad shown: " + adUnitId); }
 	}

@@ -50,12 +50,10 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 v, float f) { return new Vector3 (v.x * f, v.y * f, v.z * f); }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 	}
-	// Keeps the Euler angles in degrees.
 	public struct Quaternion {
 		public Vector3 eulerAngles;
 	}
 
-	// Kept in memory.
 	public static class PlayerPrefs {
 		static Dictionary<string, int> ints = new Dictionary<string, int> ();
 		public static bool HasKey (string key) { return ints.ContainsKey (key); }
