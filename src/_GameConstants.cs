@@ -36,9 +36,7 @@ public class _GameConstants : MonoBehaviour {
 
 	public static string ShowTime()
 	{
-		string ti;
 		// Example: 125 seconds gives "02 : 05".
-		ti = "0"+Mathf.FloorToInt (time / 60)+" : "+Mathf.FloorToInt (time % 60).ToString ("00");
-		return ti;
+		return "0"+Mathf.FloorToInt (time / 60)+" : "+Mathf.FloorToInt (time % 60).ToString ("00");
 	}
 }
